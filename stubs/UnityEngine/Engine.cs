@@ -128,7 +128,15 @@ namespace UnityEngine
             {
                 method = methods[(type, message)] = type.GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
             }
-            method?.Invoke(behaviour, BindingFlags.DoNotWrapExceptions, null, method.GetParameters().Length == 0 ? null : new[] { argument }, null);
+            try
+            {
+                method?.Invoke(behaviour, BindingFlags.DoNotWrapExceptions, null, method.GetParameters().Length == 0 ? null : new[] { argument }, null);
+            }
+            catch (Exception e)
+            {
+                // As in Unity, a script's exception is logged and the frame goes on.
+                Console.WriteLine($"error: {e.GetType().Name} in {type.Name}.{message}: {e.Message}");
+            }
         }
     }
 

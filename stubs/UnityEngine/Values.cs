@@ -33,6 +33,8 @@ namespace UnityEngine
     {
         public static Color white => new Color(1, 1, 1);
         public static Color green => new Color(0, 1, 0);
+
+        public override string ToString() => $"RGBA({r:0.000}, {g:0.000}, {b:0.000}, {a:0.000})";
     }
 
     public class Material : Object
