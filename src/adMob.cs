@@ -8,6 +8,7 @@ public class adMob : MonoBehaviour
     void Start()
     {
         DontDestroyOnLoad(gameObject);
+        videoAd = RewardBasedVideoAd.Instance;
 
         AdRequest request = new AdRequest.Builder().Build();
         videoAd.LoadAd(request, "YOUR_REWARDED_AD_UNIT_ID");

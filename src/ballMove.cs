@@ -55,6 +55,7 @@ public class ballMove : MonoBehaviour
        
         life.text = "X" + lifeCount;
         gameOverCanvas.SetActive(false);
+        PlayerPrefs.SetString("lastLevelName", SceneManager.GetActiveScene().name);
         savedPlanetName = PlayerPrefs.GetString("savedPlanetName");
         for (planetNumber = 0; planetNumber <= 9; planetNumber++)
         {
