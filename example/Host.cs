@@ -226,7 +226,7 @@ public static class Host
         Material ringLook = new Material("ring") { color = new Color(1, 0.8f, 0) };
         for (int i = 0; i < 16; i++)
         {
-            GameObject ring = Put("ring", new Vector3(0, 0.75f, 10 + i), new Vector3(1.5f, 1.5f, 0.2f), true, "ring", ringLook);
+            GameObject ring = Put("ring" + (i + 1), new Vector3(0, 0.75f, 10 + i), new Vector3(1.5f, 1.5f, 0.2f), true, "ring", ringLook);
             ringColorAndCount counter = ring.AddComponent<ringColorAndCount>();
             counter.ring = ring;
             counter.ringBlink = new AudioClip("ringBlink");
