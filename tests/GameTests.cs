@@ -187,6 +187,7 @@ public class GameTests : IDisposable
     [Fact]
     public void J12_GameOverThenTheRewardedAdGivesOneLifeAndLosingItGoesToEntry()
     {
+        Level("level1");
         GameOver();
         Assert.Equal("X0", Label("life"));
         Assert.NotNull(Shown("yes"));
@@ -199,6 +200,213 @@ public class GameTests : IDisposable
         Assert.Equal("1", Scene);
         Play("wait 0.2");
         Assert.Equal("Entry", Scene);
+    }
+
+    [Fact]
+    public void J13_GoFasterSpeedsTheBallUpForFiveSeconds()
+    {
+        Level("level1");
+        PastTrap();
+        Play("key D 0.3");
+        Assert.False(Any("goFaster").GetComponent<Renderer>().enabled);
+        float z = Ball.z;
+        Play("key D 0.2");
+        Assert.Equal(z + 2.4f, Ball.z, 3);
+        Assert.Equal("goFasterBall", Look("ball"));
+        Play("wait 5");
+        Assert.Equal("sun", Look("ball"));
+        Assert.True(Any("goFaster").GetComponent<Renderer>().enabled);
+        z = Ball.z;
+        Play("key D 0.1");
+        Assert.Equal(z + 0.8f, Ball.z, 3);
+    }
+
+    [Fact]
+    public void J14_CrateBreaks()
+    {
+        Level("level1");
+        Play("key D 0.5");
+        Assert.Null(Shown("crate"));
+        Assert.Equal(new Vector3(0, 0.5f, 5), Shown("destructedCrate").transform.position);
+        Assert.Equal(1, Printed("sound crateBreak"));
+    }
+
+    [Fact]
+    public void J15_HoloTubeFloatsTheBallUpUntilItLeaves()
+    {
+        Level("level1");
+        PastTrap();
+        Play("key D 0.3", "key D 0.34", "wait 1");
+        Assert.True(Ball.y > 3);
+        Play("key D 0.2", "wait 2");
+        Assert.Equal(0.5f, Ball.y, 3);
+    }
+
+    [Fact]
+    public void J16_CameraFollowsTheBallAndThePauseMenuWorks()
+    {
+        Level("level1");
+        Play("key D 1");
+        Vector3 camera = Shown("camera").transform.position;
+        Assert.Equal(10, camera.x, 3);
+        Assert.Equal(4, camera.y, 3);
+        Assert.InRange(Ball.z - camera.z, 0, 1.5f);
+        Play("tap pauseMenu");
+        Assert.NotNull(Shown("continueGame"));
+        Play("tap continueGame");
+        Assert.Null(Shown("continueGame"));
+        Play("tap pauseMenu", "tap reloadLevel");
+        Assert.Equal(2, Printed("scene 1"));
+        Assert.Equal(2.5f, Ball.z);
+        Play("key A 1.6");
+        Assert.True(Shown("camera").transform.position.y < 3.5f);
+        Play("tap pauseMenu", "tap returnMainMenu");
+        Assert.Equal("Entry", Scene);
+    }
+
+    [Fact]
+    public void J17_GuideButtonsShowOneAfterAnother()
+    {
+        Level("level1");
+        string[] guide = { "leftGuideButtonFunction", "rightGuideButtonFunction", "jumpGuideButtonFunction" };
+        for (int i = 0; i < 3; i++)
+        {
+            Assert.Equal(guide.Select((name, j) => i == j), guide.Select(name => Shown(name) != null));
+            Play("tap " + guide[i]);
+        }
+        Assert.All(guide, name => Assert.Null(Shown(name)));
+    }
+
+    [Fact]
+    public void J18_GameOverButtonsLoadTheLastLevelOrTheMenu()
+    {
+        Level("leveld1");
+        GameOver();
+        Play("tap loadLastLevel", "wait 0.1");
+        Assert.Equal("d1", Scene);
+        Assert.Equal("X3", Label("life"));
+        GameOver();
+        Play("tap loadMenu");
+        Assert.Equal("Entry", Scene);
+    }
+
+    [Fact]
+    public void J19_KillZoneLoadsLevelOne()
+    {
+        Level("leveld1");
+        Play("key A 2", "wait 1");
+        Assert.Equal("1", Scene);
+    }
+
+    [Fact]
+    public void J20_LiftCarriesTheBallUpThirtyAndGoesBackWhenTheBallIsBelow()
+    {
+        Level("level1");
+        PastTrap();
+        Play("key D 2.5", "key Space 0.04", "key D 0.3", "wait 1", "key D 0.3", "key Space 0.04", "key D 0.12", "wait 30");
+        Assert.InRange(Shown("lift1").transform.position.y, 30.1f, 30.2f);
+        Assert.InRange(Ball.y, 30.6f, 30.8f);
+        Play("key A 0.4", "wait 1");
+        Assert.Equal(0.1f, Shown("lift1").transform.position.y, 3);
+    }
+
+    [Fact]
+    public void J21_TheMovingPlatformOpensTheDoor()
+    {
+        Level("level1");
+        Play("wait 3");
+        Assert.False(Shown("door").GetComponent<Animator>().enabled);
+        Play("wait 1");
+        Assert.True(Shown("door").GetComponent<Animator>().enabled);
+        Assert.Equal(1, Printed("sound doorHandle"));
+    }
+
+    [Fact]
+    public void J22_PlatformMovesForwardFiveSecondsThenBack()
+    {
+        Level("level1");
+        Play("wait 4.5");
+        Assert.Equal(46, Shown("platform").transform.position.z, 1);
+        Play("wait 5");
+        Assert.Equal(41, Shown("platform").transform.position.z, 1);
+    }
+
+    [Fact]
+    public void J23_PlanetsAndPropsTurn()
+    {
+        Play("wait 3.1");
+        float planet = Shown("sun").transform.rotation.eulerAngles.y;
+        Play("wait 1");
+        Assert.Equal(planet + 2, Shown("sun").transform.rotation.eulerAngles.y, 3);
+        Level("level1");
+        float prop = Shown("prop").transform.rotation.eulerAngles.y;
+        Play("wait 0.5");
+        Assert.Equal(prop + 25, Shown("prop").transform.rotation.eulerAngles.y, 3);
+    }
+
+    [Fact]
+    public void J24_TexturesScroll()
+    {
+        Level("level1");
+        Play("key D 0.5");
+        Assert.Equal(-0.05f, Shown("sky").GetComponent<Renderer>().material.mainTextureOffset.x, 3);
+        Play("key A 0.5");
+        Assert.Equal(0, Shown("sky").GetComponent<Renderer>().material.mainTextureOffset.x, 3);
+        float warp = Shown("warp").GetComponent<Renderer>().material.mainTextureOffset.y;
+        Play("wait 1");
+        Assert.Equal(warp + 1, Shown("warp").GetComponent<Renderer>().material.mainTextureOffset.y, 2);
+        Play("wait 98");
+        Assert.True(Shown("warp").GetComponent<Renderer>().material.mainTextureOffset.y < 1);
+    }
+
+    [Fact]
+    public void J25_AdMobLivesOnAndShowsTheAdItLoaded()
+    {
+        RewardBasedVideoAd.Instance.Show();
+        int shown = Printed("ad plays to the end");
+        Play("wait 3.1", "tap showAd", "tap showAd");
+        Assert.Equal(shown + 1, Printed("ad plays to the end"));
+        Level("level1");
+        Assert.NotNull(Shown("adMob"));
+    }
+
+    [Fact]
+    public void PassingLevel12GoesBackToEntryAndUnlocksLevel12Alone()
+    {
+        PlayerPrefs.SetString("level11", "true");
+        Level("level12");
+        Play("key D 2.9", "key A 3.7");
+        Assert.Equal("Entry", Scene);
+        Assert.Equal("true", PlayerPrefs.GetString("level12"));
+        Assert.Equal("", PlayerPrefs.GetString("level1"));
+        Assert.Equal(2, Printed("scene Entry"));
+    }
+
+    [Fact]
+    public void NoAtGameOverGoesToEntry()
+    {
+        Level("level1");
+        GameOver();
+        Play("tap no");
+        Assert.Equal("Entry", Scene);
+    }
+
+    [Fact]
+    public void TheBallJumpsHigherFromAHighJumpCubeAndClimbsABlockInTheAir()
+    {
+        Level("level1");
+        Play("key Space 0.04", "wait 0.26");
+        float fromGround = Ball.y - 0.5f;
+        Play("wait 1");
+        PastTrap();
+        Play("key D 1.2", "wait 1");
+        Assert.Equal(1, Ball.y, 3);
+        Play("key Space 0.04", "wait 0.26");
+        Assert.True(Ball.y - 1 > fromGround + 0.3f);
+        Play("wait 1", "key D 1");
+        Assert.Equal(new Vector3(0, 0.5f, 51), Ball);
+        Play("key Space 0.04", "key D 0.2");
+        Assert.Equal(2, Ball.y, 3);
     }
 
     static void Play(params string[] commands)
@@ -224,9 +432,6 @@ public class GameTests : IDisposable
     static void PastTrap() => Play("key D 3.2", "key Space 0.04", "key D 0.6");
 
     // Four deaths on the trap (three lives and the lifeBackUp), then the game-over canvas.
-    static void GameOver()
-    {
-        Level("level1");
+    static void GameOver() =>
         Play("key D 4", "wait 2.1", "key D 1", "wait 2.1", "key D 1", "wait 2.1", "key D 1", "wait 1.6");
-    }
 }
