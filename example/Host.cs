@@ -29,6 +29,7 @@ public static class Host
     public static void Start()
     {
         Engine.Reset();
+        buttons.Clear();
         Engine.AddScene("loading", Loading);
         Engine.AddScene("Entry", Entry);
         for (int i = 1; i <= 12; i++) Engine.AddScene(i.ToString(), Level);

@@ -98,7 +98,7 @@ public class GameTests : IDisposable
         Play("tap resetGame", "wait 0.1");
         Assert.True(Locked("level2"));
         Assert.True(Locked("leveld10"));
-        Assert.Equal(3, Printed("scene Entry"));
+        Assert.Equal(3, Printed("loaded scene Entry"));
     }
 
     [Fact]
@@ -256,7 +256,7 @@ public class GameTests : IDisposable
         Play("tap continueGame");
         Assert.Null(Shown("continueGame"));
         Play("tap pauseMenu", "tap reloadLevel");
-        Assert.Equal(2, Printed("scene 1"));
+        Assert.Equal(2, Printed("loaded scene 1"));
         Assert.Equal(2.5f, Ball.z);
         Play("key A 1.6");
         Assert.True(Shown("camera").transform.position.y < 3.5f);
@@ -379,7 +379,7 @@ public class GameTests : IDisposable
         Assert.Equal("Entry", Scene);
         Assert.Equal("true", PlayerPrefs.GetString("level12"));
         Assert.Equal("", PlayerPrefs.GetString("level1"));
-        Assert.Equal(2, Printed("scene Entry"));
+        Assert.Equal(2, Printed("loaded scene Entry"));
     }
 
     [Fact]
@@ -399,11 +399,11 @@ public class GameTests : IDisposable
         float fromGround = Ball.y - 0.5f;
         Play("wait 1");
         PastTrap();
-        Play("key D 1.2", "wait 1");
+        Play("key D 1.2", "wait 1"); // the holo tube lifts it onto the highjumpcube
         Assert.Equal(1, Ball.y, 3);
         Play("key Space 0.04", "wait 0.26");
         Assert.True(Ball.y - 1 > fromGround + 0.3f);
-        Play("wait 1", "key D 1");
+        Play("wait 1", "key D 1"); // stopped by the block
         Assert.Equal(new Vector3(0, 0.5f, 51), Ball);
         Play("key Space 0.04", "key D 0.2");
         Assert.Equal(2, Ball.y, 3);
@@ -431,7 +431,8 @@ public class GameTests : IDisposable
     // From the start of level 1 to the checkpoint, over the trap, to Z 32.9.
     static void PastTrap() => Play("key D 3.2", "key Space 0.04", "key D 0.6");
 
-    // Four deaths on the trap (three lives and the lifeBackUp), then the game-over canvas.
+    // From the start of a level: four deaths on the trap (three lives and the lifeBackUp), and the
+    // game-over canvas shows.
     static void GameOver() =>
         Play("key D 4", "wait 2.1", "key D 1", "wait 2.1", "key D 1", "wait 2.1", "key D 1", "wait 1.6");
 }

@@ -85,7 +85,7 @@ namespace UnityEngine
                 pendingScene = null;
                 objects = objects.Where(o => o.kept).ToList();
                 Physics.Forget();
-                Console.WriteLine("scene " + sceneName);
+                Console.WriteLine("loaded scene " + sceneName);
                 scenes[sceneName]();
             }
         }
