@@ -111,11 +111,10 @@ public static class Host
         Console.WriteLine("scene " + SceneManager.GetActiveScene().name);
         foreach (GameObject o in Engine.Objects.Where(o => o.activeInHierarchy))
         {
-            string line = "  " + o.name;
+            string line = $"  {o.name} at {o.transform.position} size {o.transform.localScale}";
             Text text = o.GetComponent<Text>();
             Button button = o.GetComponent<Button>();
             Renderer look = o.GetComponent<Renderer>();
-            if (look != null || o.GetComponent<Camera>() != null) line += $" at {o.transform.position} size {o.transform.localScale}";
             if (text != null) line += $" \"{text.text}\"";
             if (button != null) line += button.interactable ? " button" : " button locked";
             if (look != null && !look.enabled) line += " hidden";
