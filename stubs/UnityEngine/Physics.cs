@@ -13,7 +13,7 @@ namespace UnityEngine
         public bool enabled = true;
         public bool isTrigger;
 
-        internal Vector3 Half => new Vector3(Math.Abs(transform.localScale.x), Math.Abs(transform.localScale.y), Math.Abs(transform.localScale.z)) * 0.5f;
+        internal Vector3 Half => transform.localScale * 0.5f;
     }
 
     public class Rigidbody : Component
