@@ -66,7 +66,7 @@ namespace UnityEngine
         // One frame of 0.02 s.
         public static void Frame()
         {
-            foreach (MonoBehaviour behaviour in Behaviours().Where(b => !b.started))
+            foreach (MonoBehaviour behaviour in Behaviours().Where(b => !b.started && Live(b)))
             {
                 behaviour.started = true;
                 Call(behaviour, "Start", null);
@@ -99,17 +99,16 @@ namespace UnityEngine
             clicked = false;
         }
 
-        static List<MonoBehaviour> Behaviours() =>
-            objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<MonoBehaviour>()).Where(b => b.enabled).ToList();
+        // Checked again as each is called, since an earlier script may have turned it off.
+        static bool Live(MonoBehaviour behaviour) => behaviour.enabled && behaviour.gameObject.activeInHierarchy;
+
+        static List<MonoBehaviour> Behaviours() => objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).Where(Live).ToList();
 
         static void Broadcast(string message)
         {
-            foreach (MonoBehaviour behaviour in Behaviours())
+            foreach (MonoBehaviour behaviour in Behaviours().Where(Live))
             {
-                if (behaviour.enabled && behaviour.gameObject.activeInHierarchy)
-                {
-                    Call(behaviour, message, null);
-                }
+                Call(behaviour, message, null);
             }
         }
 
