@@ -185,6 +185,10 @@ public class ballMove : MonoBehaviour
 
         odulReklamiIzlendi = true;
     }
+    private void OnDestroy()
+    {
+        odulReklami.OnAdRewarded -= OdulReklami_OnAdRewarded;
+    }
     // Update is called once per frame
     void Update()
     {
@@ -261,8 +265,8 @@ public class ballMove : MonoBehaviour
         ballRb.velocity = new Vector3(0, ballRb.velocity.y, 0);//toplama itmesini kapattk
 
         onGround = Physics.Raycast(transform.position, Vector3.down,out jumpHit, 0.6f);
-        onGroundLeft= Physics.Raycast(transform.position+new Vector3(0,0,-0.5f), Vector3.down, out jumpHit, 0.5f);
-        onGroundRight= Physics.Raycast(transform.position+new Vector3(0,0,0.5f), Vector3.down, out jumpHit, 0.5f);
+        onGroundLeft= Physics.Raycast(transform.position+new Vector3(0,0,-0.5f), Vector3.down, 0.5f);
+        onGroundRight= Physics.Raycast(transform.position+new Vector3(0,0,0.5f), Vector3.down, 0.5f);
         rightClimbingRay= Physics.Raycast(transform.position, Vector3.forward, out hitClimbingRight, 0.6f);
         leftClimbingRay = Physics.Raycast(transform.position, Vector3.back, out hitClimbingLeft, 0.6f);
         if (onGround && playTakSound)

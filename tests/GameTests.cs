@@ -405,7 +405,11 @@ public class GameTests : IDisposable
         Assert.True(Ball.y - 1 > fromGround + 0.3f);
         Play("wait 1", "key D 1"); // stopped by the block
         Assert.Equal(new Vector3(0, 0.5f, 51), Ball);
-        Play("key Space 0.04", "key D 0.2");
+        Play("key A 0.6", "key Space 0.04", "key A 0.08", "wait 0.5"); // back onto the cube, its edge ray past it
+        Assert.InRange(Ball.z, 46.5f, 47);
+        Play("key Space 0.04", "wait 0.26");
+        Assert.True(Ball.y - 1 > fromGround + 0.3f);
+        Play("wait 1", "key D 1", "key Space 0.04", "key D 0.2");
         Assert.Equal(2, Ball.y, 3);
     }
 

@@ -83,6 +83,10 @@ namespace UnityEngine
             {
                 sceneName = pendingScene;
                 pendingScene = null;
+                foreach (GameObject gone in objects.Where(o => !o.kept).ToList())
+                {
+                    Send(gone, "OnDestroy", null);
+                }
                 objects = objects.Where(o => o.kept).ToList();
                 Physics.Forget();
                 Console.WriteLine("loaded scene " + sceneName);

@@ -43,6 +43,9 @@ namespace UnityEngine
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance) =>
             Raycast(ray.origin, ray.direction, out hitInfo, maxDistance);
 
+        public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance) =>
+            Raycast(origin, direction, out _, maxDistance);
+
         // The nearest collider within the distance, triggers included, never one that holds the origin.
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance)
         {
