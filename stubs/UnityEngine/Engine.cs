@@ -103,10 +103,10 @@ namespace UnityEngine
             clicked = false;
         }
 
-        // Checked again as each is called, since an earlier script may have turned it off.
+        // Checked as each is called, since an earlier script may have turned it off.
         static bool Live(MonoBehaviour behaviour) => behaviour.enabled && behaviour.gameObject.activeInHierarchy;
 
-        static List<MonoBehaviour> Behaviours() => objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).Where(Live).ToList();
+        static List<MonoBehaviour> Behaviours() => objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
 
         static void Broadcast(string message)
         {
