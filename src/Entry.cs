@@ -121,9 +121,9 @@ public class Entry : MonoBehaviour
             PlayerPrefs.SetString("savedPlanetName", "sun");
         }
         Planets[PlayerPrefs.GetInt("savedPlanetNumber")].transform.localScale = new Vector3(1.5f, 1.5f, 1.5f);
-        planetNames.text = Planets[PlayerPrefs.GetInt("savedPlanetNumber")].name.ToString();
-        planetNamesBaseCanvas.text= Planets[PlayerPrefs.GetInt("savedPlanetNumber")].name.ToString();
-        planetNamesDifficultCanvas.text= Planets[PlayerPrefs.GetInt("savedPlanetNumber")].name.ToString();
+        planetNames.text = Planets[PlayerPrefs.GetInt("savedPlanetNumber")].name;
+        planetNamesBaseCanvas.text= Planets[PlayerPrefs.GetInt("savedPlanetNumber")].name;
+        planetNamesDifficultCanvas.text= Planets[PlayerPrefs.GetInt("savedPlanetNumber")].name;
         planetArrow.transform.position = new Vector3(Planets[PlayerPrefs.GetInt("savedPlanetNumber")].transform.position.x, 0.1f, Planets[PlayerPrefs.GetInt("savedPlanetNumber")].transform.position.z);
     }
 
@@ -142,9 +142,9 @@ public class Entry : MonoBehaviour
                     PlayerPrefs.SetInt("savedPlanetNumber", planetNumber);
                     Planets[planetNumber].transform.localScale = new Vector3(1.5f, 1.5f, 1.5f);
                     planetArrow.transform.position = new Vector3(Planets[planetNumber].transform.position.x, 0.1f, Planets[planetNumber].transform.position.z);
-                    planetNames.text = Planets[planetNumber].name.ToString();
-                    planetNamesBaseCanvas.text = Planets[planetNumber].name.ToString();
-                    planetNamesDifficultCanvas.text = Planets[planetNumber].name.ToString();
+                    planetNames.text = Planets[planetNumber].name;
+                    planetNamesBaseCanvas.text = Planets[planetNumber].name;
+                    planetNamesDifficultCanvas.text = Planets[planetNumber].name;
                     AudioSource.PlayClipAtPoint(planetChoose, transform.position);
                 }
             }

@@ -48,6 +48,6 @@ public class cameraFollow : MonoBehaviour
     }
     public void reloadLevel()
     {
-        SceneManager.LoadScene(SceneManager.GetActiveScene().name.ToString());
+        SceneManager.LoadScene(SceneManager.GetActiveScene().name);
     }
 }
