@@ -1,4 +1,4 @@
-// One short test a job of ../shared/jobs.md, then the rules they rest on, each played through the
+// One short test for each thing a player does, then the rules they rest on, each played through the
 // example host as a player would: taps, holds, keys, clicks and waits.
 using System;
 using System.IO;
@@ -25,7 +25,7 @@ public class GameTests : IDisposable
     public void Dispose() => Assert.DoesNotContain("error:", output.ToString());
 
     [Fact]
-    public void J01_LoadingShowsEntryAfterThreeSeconds()
+    public void LoadingShowsEntryAfterThreeSeconds()
     {
         Play("wait 2.9");
         Assert.Equal("loading", Scene);
@@ -34,7 +34,7 @@ public class GameTests : IDisposable
     }
 
     [Fact]
-    public void J02_LevelsAfterOneNotPassedAreLockedAndCantBeTapped()
+    public void LevelsAfterOneNotPassedAreLockedAndCantBeTapped()
     {
         PlayerPrefs.SetString("leveld4", "true");
         Play("wait 3.1", "tap starterCanvasActivate", "tap level2");
@@ -47,7 +47,7 @@ public class GameTests : IDisposable
     }
 
     [Fact]
-    public void J03_PlanetChoiceIsShownSavedRestoredAndWorn()
+    public void PlanetChoiceIsShownSavedRestoredAndWorn()
     {
         Play("wait 3.1");
         Assert.Equal("sun", Label("planetNamesBaseCanvas"));
@@ -66,7 +66,7 @@ public class GameTests : IDisposable
     }
 
     [Fact]
-    public void J04_MenuPagesSwitch()
+    public void MenuPagesSwitch()
     {
         Play("wait 3.1", "tap starterCanvasActivate");
         Assert.NotNull(Shown("level1"));
@@ -80,7 +80,7 @@ public class GameTests : IDisposable
     }
 
     [Fact]
-    public void J05_LevelButtonsLoadTheirScenes()
+    public void LevelButtonsLoadTheirScenes()
     {
         Level("level1");
         Assert.Equal("1", Scene);
@@ -90,7 +90,7 @@ public class GameTests : IDisposable
     }
 
     [Fact]
-    public void J06_HackGameUnlocksAndResetGameLocksEveryLevel()
+    public void HackGameUnlocksAndResetGameLocksEveryLevel()
     {
         Play("wait 3.1", "tap hackGame", "wait 0.1");
         Assert.False(Locked("level12"));
@@ -102,7 +102,7 @@ public class GameTests : IDisposable
     }
 
     [Fact]
-    public void J07_KeysAndButtonsRollAndJumpTheBall()
+    public void KeysAndButtonsRollAndJumpTheBall()
     {
         Level("level1");
         Assert.Equal(1, Printed("sound tak"));
@@ -122,7 +122,7 @@ public class GameTests : IDisposable
     }
 
     [Fact]
-    public void J08_EachRingCountsOnceAndTheHudNeverGoesBelowZero()
+    public void EachRingCountsOnceAndTheHudNeverGoesBelowZero()
     {
         Level("level1");
         Assert.Equal("X6", Label("ring"));
@@ -138,7 +138,7 @@ public class GameTests : IDisposable
     }
 
     [Fact]
-    public void J09_LevelEndPassesTheLevelOnlyWithAllItsRings()
+    public void LevelEndPassesTheLevelOnlyWithAllItsRings()
     {
         Level("level1");
         Play("key A 0.8");
@@ -151,7 +151,7 @@ public class GameTests : IDisposable
     }
 
     [Fact]
-    public void J10_CheckpointTurnsGreenSoundsOnceAndIsTheRespawnPoint()
+    public void CheckpointTurnsGreenSoundsOnceAndIsTheRespawnPoint()
     {
         Level("level1");
         Play("key D 3.2");
@@ -164,7 +164,7 @@ public class GameTests : IDisposable
     }
 
     [Fact]
-    public void J11_TrapBreaksTheBallAndTakesALifeLifeBackUpGivesOne()
+    public void TrapBreaksTheBallAndTakesALifeLifeBackUpGivesOne()
     {
         Level("level1");
         Assert.Equal("X3", Label("life"));
@@ -185,7 +185,7 @@ public class GameTests : IDisposable
     }
 
     [Fact]
-    public void J12_GameOverThenTheRewardedAdGivesOneLifeAndLosingItGoesToEntry()
+    public void GameOverThenTheRewardedAdGivesOneLifeAndLosingItGoesToEntry()
     {
         Level("level1");
         GameOver();
@@ -203,7 +203,7 @@ public class GameTests : IDisposable
     }
 
     [Fact]
-    public void J13_GoFasterSpeedsTheBallUpForFiveSeconds()
+    public void GoFasterSpeedsTheBallUpForFiveSeconds()
     {
         Level("level1");
         PastTrap();
@@ -222,7 +222,7 @@ public class GameTests : IDisposable
     }
 
     [Fact]
-    public void J14_CrateBreaks()
+    public void CrateBreaks()
     {
         Level("level1");
         Play("key D 0.5");
@@ -232,7 +232,7 @@ public class GameTests : IDisposable
     }
 
     [Fact]
-    public void J15_HoloTubeFloatsTheBallUpUntilItLeaves()
+    public void HoloTubeFloatsTheBallUpUntilItLeaves()
     {
         Level("level1");
         PastTrap();
@@ -243,7 +243,7 @@ public class GameTests : IDisposable
     }
 
     [Fact]
-    public void J16_CameraFollowsTheBallAndThePauseMenuWorks()
+    public void CameraFollowsTheBallAndThePauseMenuWorks()
     {
         Level("level1");
         Play("key D 1");
@@ -265,7 +265,7 @@ public class GameTests : IDisposable
     }
 
     [Fact]
-    public void J17_GuideButtonsShowOneAfterAnother()
+    public void GuideButtonsShowOneAfterAnother()
     {
         Level("level1");
         string[] guide = { "leftGuideButtonFunction", "rightGuideButtonFunction", "jumpGuideButtonFunction" };
@@ -278,7 +278,7 @@ public class GameTests : IDisposable
     }
 
     [Fact]
-    public void J18_GameOverButtonsLoadTheLastLevelOrTheMenu()
+    public void GameOverButtonsLoadTheLastLevelOrTheMenu()
     {
         Level("leveld1");
         GameOver();
@@ -291,7 +291,7 @@ public class GameTests : IDisposable
     }
 
     [Fact]
-    public void J19_KillZoneLoadsLevelOne()
+    public void KillZoneLoadsLevelOne()
     {
         Level("leveld1");
         Play("key A 2", "wait 1");
@@ -299,7 +299,7 @@ public class GameTests : IDisposable
     }
 
     [Fact]
-    public void J20_LiftCarriesTheBallUpThirtyAndGoesBackWhenTheBallIsBelow()
+    public void LiftCarriesTheBallUpThirtyAndGoesBackWhenTheBallIsBelow()
     {
         Level("level1");
         PastTrap();
@@ -311,7 +311,7 @@ public class GameTests : IDisposable
     }
 
     [Fact]
-    public void J21_TheMovingPlatformOpensTheDoor()
+    public void TheMovingPlatformOpensTheDoor()
     {
         Level("level1");
         Play("wait 3");
@@ -322,7 +322,7 @@ public class GameTests : IDisposable
     }
 
     [Fact]
-    public void J22_PlatformMovesForwardFiveSecondsThenBack()
+    public void PlatformMovesForwardFiveSecondsThenBack()
     {
         Level("level1");
         Play("wait 4.5");
@@ -332,7 +332,7 @@ public class GameTests : IDisposable
     }
 
     [Fact]
-    public void J23_PlanetsAndPropsTurn()
+    public void PlanetsAndPropsTurn()
     {
         Play("wait 3.1");
         float planet = Shown("sun").transform.rotation.eulerAngles.y;
@@ -345,7 +345,7 @@ public class GameTests : IDisposable
     }
 
     [Fact]
-    public void J24_TexturesScroll()
+    public void TexturesScroll()
     {
         Level("level1");
         Play("key D 0.5");
@@ -360,7 +360,7 @@ public class GameTests : IDisposable
     }
 
     [Fact]
-    public void J25_AdMobLivesOnAndShowsTheAdItLoaded()
+    public void AdMobLivesOnAndShowsTheAdItLoaded()
     {
         RewardBasedVideoAd.Instance.Show();
         int shown = Printed("ad plays to the end");
