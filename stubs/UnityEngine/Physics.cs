@@ -79,7 +79,7 @@ namespace UnityEngine
         }
 
         static List<Collider> Colliders() =>
-            Engine.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<Collider>()).Where(c => c.enabled).ToList();
+            Engine.objects.SelectMany(o => o.components.OfType<Collider>()).Where(Live).ToList();
 
         // Moves the bodies, pushes them out of solid boxes and sends the trigger messages.
         internal static void Step()
